@@ -302,7 +302,7 @@ namespace ObleZa.SilentHunter5
 			float minutes = (float)Math.Truncate(seconds / 60.0);
 			seconds = seconds - (minutes * 60.0f);
 
-			string s = angle.ToString("F0") + '°' + minutes.ToString("F0") + "'" + seconds.ToString("F0") + "\"";
+			string s = Math.Truncate(angle).ToString("F0") + '°' + minutes.ToString("F0") + "'" + seconds.ToString("F0") + "\"";
 			return s;
 		}
 
