@@ -81,10 +81,10 @@ namespace ObleZa.SilentHunter5
 
 			int northdegrees = north / 120000;
 			int northminutes = Convert.ToInt32(Math.Round(((Convert.ToDouble(north) / 120000.0) - northdegrees) * 60.0));
-			int NortSouthIndicator = 1;
+			int NorthSouthIndicator = 1;
 			if (northdegrees > 0 || (northdegrees == 0 && northminutes >= 0))
 			{
-				NortSouthIndicator = 0;
+				NorthSouthIndicator = 0;
 			}
 			int eastdegrees = east / 120000;
 			int eastminutes = Convert.ToInt32(Math.Round(((Convert.ToDouble(east) / 120000.0) - eastdegrees) * 60.0));
@@ -96,7 +96,7 @@ namespace ObleZa.SilentHunter5
 
 			// The order of the elements are [Lat,Minutes,NS_Indicator,Long, Minutes, EW_Indicator]
 			int[] result;
-			result = new int[] { Math.Abs(northdegrees), Math.Abs(northminutes), NortSouthIndicator, Math.Abs(eastdegrees), Math.Abs(eastminutes), EastWestIndicator };
+			result = new int[] { Math.Abs(northdegrees), Math.Abs(northminutes), NorthSouthIndicator, Math.Abs(eastdegrees), Math.Abs(eastminutes), EastWestIndicator };
 
 			return result;
 		}
