@@ -112,75 +112,75 @@ namespace ObleZa.SilentHunter5
 		{
 			string inputstr = txt;
 
-			string[] llarry = inputstr.Split(',');
-			llarry[0] = llarry[0].Trim();
-			llarry[1] = llarry[1].Trim();
+			string[] llarray = inputstr.Split(',');
+			llarray[0] = llarray[0].Trim();
+			llarray[1] = llarray[1].Trim();
 
-			string latstr = llarry[0].Substring(llarry[0].IndexOf(' ')).Trim();
-			string[] latarry = latstr.Split(' ');
-			latarry[0] = latarry[0].Trim();
-			latarry[1] = latarry[1].Trim();
-			latarry[2] = latarry[2].Trim();
+			string lonstr = llarray[0].Substring(llarray[0].IndexOf(' ')).Trim();
+			string[] lonarray = lonstr.Split(' ');
+			lonarray[0] = lonarray[0].Trim();
+			lonarray[1] = lonarray[1].Trim();
+			lonarray[2] = lonarray[2].Trim();
 
-			float latitude = Convert.ToSingle(latarry[0].Remove(latarry[0].Length - 1)) * 120000.0f;
-			latitude = (float)((Convert.ToSingle(latarry[1].Remove(latarry[1].Length - 1)) / 60.0) * 120000.0 + latitude);
+			float longitude = Convert.ToSingle(lonarray[0].Remove(lonarray[0].Length - 1)) * 120000.0f;
+			longitude = (float)((Convert.ToSingle(lonarray[1].Remove(lonarray[1].Length - 1)) / 60.0) * 120000.0 + longitude);
 
-			if (latarry[2].ToUpper() == "W")
+			if (lonarray[2].ToUpper() == "W")
+			{
+				longitude = longitude * -1;
+			}
+
+			string latstr = llarray[1].Substring(llarray[1].IndexOf(' ')).Trim();
+			string[] latarray = latstr.Split(' ');
+			latarray[0] = latarray[0].Trim();
+			latarray[1] = latarray[1].Trim();
+			latarray[2] = latarray[2].Trim();
+			float latitude = Convert.ToSingle(latarray[0].Remove(latarray[0].Length - 1)) * 120000.0f;
+			latitude = (float)((Convert.ToSingle(latarray[1].Remove(latarray[1].Length - 1)) / 60.0) * 120000.0 + latitude);
+
+			if (latarray[2].ToUpper() == "S")
 			{
 				latitude = latitude * -1;
 			}
 
-			string lonstr = llarry[1].Substring(llarry[1].IndexOf(' ')).Trim();
-			string[] lonarry = lonstr.Split(' ');
-			lonarry[0] = lonarry[0].Trim();
-			lonarry[1] = lonarry[1].Trim();
-			lonarry[2] = lonarry[2].Trim();
-			float longtiude = Convert.ToSingle(lonarry[0].Remove(lonarry[0].Length - 1)) * 120000.0f;
-			longtiude = (float)((Convert.ToSingle(lonarry[1].Remove(lonarry[1].Length - 1)) / 60.0) * 120000.0 + longtiude);
-
-			if (lonarry[2].ToUpper() == "S")
-			{
-				longtiude = longtiude * -1;
-			}
-
-			return new PointF(latitude, longtiude);
+			return new PointF(longitude, latitude);
 		}
 		public static PointF ConvertCaptainLogLatAndLongToOriginMetersJustNumbers(string txt)
 		{
 			string inputstr = txt;
 
-			string[] llarry = inputstr.Split(',');
-			llarry[0] = llarry[0].Trim();
-			llarry[1] = llarry[1].Trim();
+			string[] llarray = inputstr.Split(',');
+			llarray[0] = llarray[0].Trim();
+			llarray[1] = llarray[1].Trim();
 
-			string latstr = llarry[0].Trim();
-			string[] latarry = latstr.Split(' ');
-			latarry[0] = latarry[0].Trim();
-			latarry[1] = latarry[1].Trim();
-			latarry[2] = latarry[2].Trim();
+			string lonstr = llarray[0].Trim();
+			string[] lonarray = lonstr.Split(' ');
+			lonarray[0] = lonarray[0].Trim();
+			lonarray[1] = lonarray[1].Trim();
+			lonarray[2] = lonarray[2].Trim();
 
-			float latitude = Convert.ToSingle(latarry[0].Remove(latarry[0].Length - 1)) * 120000.0f;
-			latitude = (float)((Convert.ToSingle(latarry[1].Remove(latarry[1].Length - 1)) / 60.0) * 120000.0 + latitude);
+			float longitude = Convert.ToSingle(lonarray[0].Remove(lonarray[0].Length - 1)) * 120000.0f;
+			longitude = (float)((Convert.ToSingle(lonarray[1].Remove(lonarray[1].Length - 1)) / 60.0) * 120000.0 + longitude);
 
-			if (latarry[2].ToUpper() == "W")
+			if (lonarray[2].ToUpper() == "W")
+			{
+				longitude = longitude * -1;
+			}
+
+			string latstr = llarray[1].Trim();
+			string[] latarray = latstr.Split(' ');
+			latarray[0] = latarray[0].Trim();
+			latarray[1] = latarray[1].Trim();
+			latarray[2] = latarray[2].Trim();
+			float latitude = Convert.ToSingle(latarray[0].Remove(latarray[0].Length - 1)) * 120000.0f;
+			latitude = (float)((Convert.ToSingle(latarray[1].Remove(latarray[1].Length - 1)) / 60.0) * 120000.0 + latitude);
+
+			if (latarray[2].ToUpper() == "S")
 			{
 				latitude = latitude * -1;
 			}
 
-			string lonstr = llarry[1].Trim();
-			string[] lonarry = lonstr.Split(' ');
-			lonarry[0] = lonarry[0].Trim();
-			lonarry[1] = lonarry[1].Trim();
-			lonarry[2] = lonarry[2].Trim();
-			float longtiude = Convert.ToSingle(lonarry[0].Remove(lonarry[0].Length - 1)) * 120000.0f;
-			longtiude = (float)((Convert.ToSingle(lonarry[1].Remove(lonarry[1].Length - 1)) / 60.0) * 120000.0 + longtiude);
-
-			if (lonarry[2].ToUpper() == "S")
-			{
-				longtiude = longtiude * -1;
-			}
-
-			return new PointF(latitude, longtiude);
+			return new PointF(longitude, latitude);
 		}
 
 		/// <summary>
