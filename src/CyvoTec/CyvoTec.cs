@@ -35,18 +35,15 @@ namespace ObleZa.SilentHunter5
 			byte blue = Convert.ToByte((Convert.ToInt64(color) & 0x0000FF00) >> 8);
 			byte alpha = Convert.ToByte(Convert.ToInt64(color) & 0x000000FF);
 
-			byte[] rgba;
-			rgba = new byte[] { red, green, blue, alpha };
-			return rgba;
+			return new byte[] { red, green, blue, alpha };
 		}
 		public static uint ConvertRGBAValuestoGameColor(uint red, uint green, uint blue, uint alpha)
 		{
-			uint alpha_new = alpha;
 			uint red_new = red << 24;
 			uint green_new = green << 16;
 			uint blue_new = blue << 8;
 
-			uint combined = red_new + green_new + blue_new + alpha_new;
+			uint combined = red_new + green_new + blue_new + alpha;
 			return combined;
 		}
 		public static uint ConvertRGBAValuestoGameColor(string red, string green, string blue, string alpha)
@@ -95,10 +92,7 @@ namespace ObleZa.SilentHunter5
 			}
 
 			// The order of the elements are [Lat,Minutes,NS_Indicator,Long, Minutes, EW_Indicator]
-			int[] result;
-			result = new int[] { Math.Abs(northdegrees), Math.Abs(northminutes), NorthSouthIndicator, Math.Abs(eastdegrees), Math.Abs(eastminutes), EastWestIndicator };
-
-			return result;
+			return new int[] { Math.Abs(northdegrees), Math.Abs(northminutes), NorthSouthIndicator, Math.Abs(eastdegrees), Math.Abs(eastminutes), EastWestIndicator };
 		}
 
 		/// <summary>
@@ -110,9 +104,7 @@ namespace ObleZa.SilentHunter5
 		/// <param name="txt">The Lat and Long format like seen in the captains log.</param>
 		public static PointF ConvertCaptainLogLatAndLongToOriginMeters(string txt)
 		{
-			string inputstr = txt;
-
-			string[] llarray = inputstr.Split(',');
+			string[] llarray = txt.Split(',');
 			llarray[0] = llarray[0].Trim();
 			llarray[1] = llarray[1].Trim();
 
@@ -147,9 +139,7 @@ namespace ObleZa.SilentHunter5
 		}
 		public static PointF ConvertCaptainLogLatAndLongToOriginMetersJustNumbers(string txt)
 		{
-			string inputstr = txt;
-
-			string[] llarray = inputstr.Split(',');
+			string[] llarray = txt.Split(',');
 			llarray[0] = llarray[0].Trim();
 			llarray[1] = llarray[1].Trim();
 
@@ -232,9 +222,7 @@ namespace ObleZa.SilentHunter5
 				toftseconds = 0;
 			}
 
-			int[] result;
-			result = new int[2] { toftmin, toftseconds };
-			return result;
+			return new int[2] { toftmin, toftseconds };
 		}
 
 		/// <summary>
