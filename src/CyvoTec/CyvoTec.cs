@@ -30,10 +30,10 @@ namespace ObleZa.SilentHunter5
 		/// <returns>RGBA byte array</returns>
 		public static byte[] ConvertGameColorToRGBAValues(uint color)
 		{
-			byte red = Convert.ToByte((Convert.ToInt64(color) & 0xFF000000) >> 24);
-			byte green = Convert.ToByte((Convert.ToInt64(color) & 0x00FF0000) >> 16);
-			byte blue = Convert.ToByte((Convert.ToInt64(color) & 0x0000FF00) >> 8);
-			byte alpha = Convert.ToByte(Convert.ToInt64(color) & 0x000000FF);
+			byte red = Convert.ToByte((color & 0xFF000000) >> 24);
+			byte green = Convert.ToByte((color & 0x00FF0000) >> 16);
+			byte blue = Convert.ToByte((color & 0x0000FF00) >> 8);
+			byte alpha = Convert.ToByte(color & 0x000000FF);
 
 			return new byte[] { red, green, blue, alpha };
 		}
@@ -77,14 +77,14 @@ namespace ObleZa.SilentHunter5
 			int east = Convert.ToInt32(currentlocation.X);
 
 			int northdegrees = north / 120000;
-			int northminutes = Convert.ToInt32(Math.Round(((Convert.ToDouble(north) / 120000.0) - northdegrees) * 60.0));
+			int northminutes = Convert.ToInt32(Math.Round(((north / 120000.0) - northdegrees) * 60.0));
 			int NorthSouthIndicator = 1;
 			if (northdegrees > 0 || (northdegrees == 0 && northminutes >= 0))
 			{
 				NorthSouthIndicator = 0;
 			}
 			int eastdegrees = east / 120000;
-			int eastminutes = Convert.ToInt32(Math.Round(((Convert.ToDouble(east) / 120000.0) - eastdegrees) * 60.0));
+			int eastminutes = Convert.ToInt32(Math.Round(((east / 120000.0) - eastdegrees) * 60.0));
 			int EastWestIndicator = 1;
 			if (eastdegrees > 0 || (eastdegrees == 0 && eastminutes >= 0))
 			{
